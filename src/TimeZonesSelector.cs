@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,10 +10,54 @@ namespace Ceasuri
 	{
 		private System.ComponentModel.IContainer components;
 
+		private bool settingIndex;
+
 		public TimeZonesSelector()
 		{
 			InitializeComponent();
 		}
+
+		#region Properties
+
+		public int SelectedIndex {
+			get { return listBox1.SelectedIndex; }
+			set {
+				settingIndex = true;
+				listBox1.SelectedIndex = value;
+				settingIndex = false;
+			}
+		}
+
+		/// <summary>
+		/// Reads the picked entry, such as "(GMT-09:30) - Marquesas Islands \t", as its offset and
+		/// its place names.
+		/// </summary>
+		internal TimeZonesItem SelectedZone {
+			get {
+				string entry = (string)listBox1.SelectedItem;
+				TimeZonesItem zone = new TimeZonesItem();
+				zone.UtcOffset = TimeSpan.Parse(entry.Substring(4, 6).TrimStart('+'));
+				zone.Text = entry.Substring(entry.IndexOf(" - ") + 3).TrimEnd(' ', '\t', ',');
+				return zone;
+			}
+		}
+
+		#endregion
+
+		#region Events
+
+		/// <summary>
+		/// Raised when the user picks another entry, not when SelectedIndex is set.
+		/// </summary>
+		public event EventHandler SelectedZoneChanged;
+
+		private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if(!settingIndex && SelectedZoneChanged != null)
+				SelectedZoneChanged(this, e);
+		}
+
+		#endregion
 
 		protected override void Dispose(bool disposing)
 		{
@@ -102,6 +147,7 @@ namespace Ceasuri
 			this.listBox1.Name = "listBox1";
 			this.listBox1.Size = new System.Drawing.Size(262, 117);
 			this.listBox1.TabIndex = 0;
+			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
 			// 
 			// TimeZonesSelector
 			// 
