@@ -18,7 +18,7 @@ namespace Ceasuri {
 		/// Without a message, this and the inner-exception constructor use the fixed text "Internal
 		/// error in Scheduler."
 		/// </summary>
-		public CeasuriException() : base("Internal error in Scheduler.")
+		public CeasuriException() : base(MESSAGE)
 		{
 		}
 
@@ -26,7 +26,7 @@ namespace Ceasuri {
 		{
 		}
 
-		public CeasuriException(Exception innerException) : base("Internal error in Scheduler.", innerException)
+		public CeasuriException(Exception innerException) : base(MESSAGE, innerException)
 		{
 		}
 
