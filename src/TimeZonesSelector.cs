@@ -8,7 +8,7 @@ namespace Ceasuri
 {
 	public class TimeZonesSelector : UserControl
 	{
-		private System.ComponentModel.IContainer components;
+		private System.ComponentModel.IContainer components = null;
 
 		private bool settingIndex;
 
